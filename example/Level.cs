@@ -16,7 +16,7 @@ public static class Level
 		var camera = new GameObject("Camera");
 		camera.AddComponent<campos>().ball = ball;
 		camera.AddComponent<CamRotation>();
-		control.KILLME = camera;
+		control.cam = camera;
 		foreach (float z in new[] { 3f, 6f })
 		{
 			var pickup = new GameObject("Pickup");

@@ -11,7 +11,7 @@ public class controlman : MonoBehaviour
 	private bool smashPressed = false;
 	private bool brakeHeld = false;
 	private grounding groundCheck;
-	public GameObject KILLME; 
+	public GameObject cam; 
 	private int bnc = 0;
 	private int smash = 0; 
 	// Start is called before the first frame update
@@ -41,11 +41,11 @@ public class controlman : MonoBehaviour
 		if (jumpPressed) {
 		// Ground jump
 			if (groundCheck.IsGrounded) {
-				m_Rigidbody.AddForce(KILLME.transform.forward * thrust, ForceMode.Impulse);
+				m_Rigidbody.AddForce(cam.transform.forward * thrust, ForceMode.Impulse);
 			}
 		// Air jump
 			else if (jumpsRemaining > 0) {
-				m_Rigidbody.AddForce(KILLME.transform.forward * thrust, ForceMode.Impulse);
+				m_Rigidbody.AddForce(cam.transform.forward * thrust, ForceMode.Impulse);
 				jumpsRemaining--;
 							bnc= 1;
 
