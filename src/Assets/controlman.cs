@@ -12,7 +12,7 @@ public class controlman : MonoBehaviour
 	private bool brakeHeld = false;
 	private grounding groundCheck;
 	public GameObject cam; 
-	private int bnc = 0;
+	private int airJumpUsed = 0;
 	private int smash = 0; 
 	// Start is called before the first frame update
 	void Start()
@@ -20,7 +20,7 @@ public class controlman : MonoBehaviour
 		m_Rigidbody = GetComponent<Rigidbody>();
 		groundCheck = GetComponent<grounding>();
 	}
-	private float gnddist () {
+	private float groundDistance () {
 		RaycastHit hit;
 		if (Physics.Raycast(transform.position, Vector3.down, out hit, 100f)) {
 			return hit.distance;
@@ -37,7 +37,7 @@ public class controlman : MonoBehaviour
 	}
 	void FixedUpdate()
 	{
-		float dd = Mathf.Clamp(gnddist () * 10, 0f, 1200000f);
+		float smashForce = Mathf.Clamp(groundDistance () * 10, 0f, 1200000f);
 		if (jumpPressed) {
 		// Ground jump
 			if (groundCheck.IsGrounded) {
@@ -47,14 +47,14 @@ public class controlman : MonoBehaviour
 			else if (jumpsRemaining > 0) {
 				m_Rigidbody.AddForce(cam.transform.forward * thrust, ForceMode.Impulse);
 				jumpsRemaining--;
-							bnc= 1;
+							airJumpUsed= 1;
 
 			}
 		
 			jumpPressed = false;
 		}
 		if (smashPressed && !groundCheck.IsGrounded && smash == 0 ) {
-			m_Rigidbody.AddForce(Vector3.down * (dd), ForceMode.Impulse);
+			m_Rigidbody.AddForce(Vector3.down * (smashForce), ForceMode.Impulse);
 			smash= 1;
 			smashPressed = false;
 		}
@@ -69,9 +69,9 @@ public class controlman : MonoBehaviour
 
 
 		}
-		if (groundCheck.IsGrounded && bnc == 1) {
+		if (groundCheck.IsGrounded && airJumpUsed == 1) {
 							jumpsRemaining++;
-							bnc = 0;
+							airJumpUsed = 0;
 		}
 		wasGrounded = groundCheck.IsGrounded;
 	}
