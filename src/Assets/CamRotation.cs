@@ -13,7 +13,6 @@ public class CamRotation : MonoBehaviour
 	private void Start() {
 		originalPos = transform.localPosition;
 		Cursor.lockState = CursorLockMode.Locked;
-		var c = GetComponent<campos>();
 	}
 	private void Update() {
 		y = Input.GetAxis ("Mouse X");
